@@ -83,13 +83,15 @@ public class zako_tests {
 		}
 		world.run(1/60f);
 		Assert.Equal(150, body.life);
+		// Behind the play plane the body only comes forward in z.
+		Assert.Equal(0, body.transform.position.y);
 		world.run(1.5f);
 		// Only the bit inside the z band fires.
 		Assert.Single(guns());
 		Assert.Equal(bits[0].transform, guns()[0].transform.parent);
 		Assert.Equal(0.2f, guns()[0].autodeath);
 		Assert.Equal(10, guns()[0].bulletspeed);
-		Assert.Equal(-4.55, body.transform.position.y,2);
+		Assert.Equal(-4.25, body.transform.position.y,2);
 		Assert.True(body.transform.position.z < 0);
 		Assert.Equal(273, ball.body.localRotation.eulerAngles.z,1);
 		world.run(1.55f);

@@ -45,7 +45,7 @@ public class zako2_madball : MonoBehaviour {
 			spd2 = 0;
 			pos.z -= 10 * Time.deltaTime;
 		}
-		pos.y -= spd* Time.deltaTime;
+		pos.y -= spd2* Time.deltaTime;
 
 		// Below y = -3 the ball also moves along -z.
 		if(pos.y<-3){
