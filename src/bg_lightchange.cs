@@ -19,9 +19,9 @@ public class bg_lightchange : MonoBehaviour {
 		if (grd>3) {
 			// Each channel is drawn separately between colorrange[0] and colorrange[1], with alpha
 			// always 1.
-			Color colorrrr = new Color(Random.Range(colorrange[0], colorrange[1]), Random.Range(colorrange[0], colorrange[1]), Random.Range(colorrange[0], colorrange[1]), 1);
+			Color randomcolor = new Color(Random.Range(colorrange[0], colorrange[1]), Random.Range(colorrange[0], colorrange[1]), Random.Range(colorrange[0], colorrange[1]), 1);
 
-			changecolor(colorrrr);
+			changecolor(randomcolor);
 		}
 		RenderSettings.fogColor = tempcolorr;
 		camera.backgroundColor = tempcolorr;

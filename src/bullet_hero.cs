@@ -41,7 +41,7 @@ public class bullet_hero : MonoBehaviour {
 			koudou_bullet1();
 		}
 		if (type == 1) {
-			koudou_bomv();
+			koudou_bomb();
 		}
 		if (type == 2) {
 			koudou_bullet2();
@@ -61,17 +61,17 @@ public class bullet_hero : MonoBehaviour {
 	/// <summary>
 	/// Bombs skip the off-screen check and rely only on their short lifetime.
 	/// </summary>
-	void koudou_bomv () {
+	void koudou_bomb () {
 		transform.Translate(spd*Time.deltaTime,0,0);
 		// Spins the child a full turn each second.
 		nakami.Rotate(new Vector3(0, 0, 360) * Time.deltaTime);
 	}
 
 	void outdestroy(){
-		Vector3 tt = transform.position;
+		Vector3 pos = transform.position;
 		// Destroys the shot once it is more than two units outside the play area given by haba.
-		if (tt.x < -globalgod.haba.x-2 || tt.x > globalgod.haba.x+2 ||
-		tt.y < -globalgod.haba.y-2 || tt.y > globalgod.haba.y+2) {
+		if (pos.x < -globalgod.haba.x-2 || pos.x > globalgod.haba.x+2 ||
+		pos.y < -globalgod.haba.y-2 || pos.y > globalgod.haba.y+2) {
 			Destroy(gameObject);
 		}
 	}

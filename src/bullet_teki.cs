@@ -16,16 +16,16 @@ public class bullet_teki : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		transform.Translate(spd*Time.deltaTime,0,0);
-		Vector3 temm=transform.position;
+		Vector3 pos=transform.position;
 		// Pins the shot to z 0 so it stays in the collision plane.
-		temm.z=0;
-		transform.position=temm;
+		pos.z=0;
+		transform.position=pos;
 		outdestroy();
 	}
 	void outdestroy(){
-		Vector3 tt = transform.position;
-		if (tt.x < -globalgod.haba.x-2 || tt.x > globalgod.haba.x+2 ||
-		    tt.y < -globalgod.haba.y-2 || tt.y > globalgod.haba.y+2) {
+		Vector3 pos = transform.position;
+		if (pos.x < -globalgod.haba.x-2 || pos.x > globalgod.haba.x+2 ||
+		    pos.y < -globalgod.haba.y-2 || pos.y > globalgod.haba.y+2) {
 			Destroy(gameObject);
 		}
 	}
@@ -38,11 +38,11 @@ public class bullet_teki : MonoBehaviour {
 			if(aite.transform.position.y<globalgod.haba.y-0.3)
 			{
 				bullet_hero bikohero= aite.gameObject.GetComponent<bullet_hero>();
-				Vector3 nazo = transform.position;
-				Quaternion quaya = Quaternion.identity;
+				Vector3 pos = transform.position;
+				Quaternion rot = Quaternion.identity;
 				// The effect prefab needs an effects component.
-				GameObject fff = Instantiate(effff,nazo,quaya)as GameObject;
-				fff.GetComponent<effects>().type=0;
+				GameObject copy = Instantiate(effff,pos,rot)as GameObject;
+				copy.GetComponent<effects>().type=0;
 				Destroy(this.gameObject);
 			}
 		}

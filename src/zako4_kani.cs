@@ -91,13 +91,13 @@ public class zako4_kani : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		zako1move();
+		zako4move();
 		partsmove();
 
 
 	}
 
-	void zako1move () {
+	void zako4move () {
 		Vector3 pos = transform.position;
 		grd += Time.deltaTime;
 

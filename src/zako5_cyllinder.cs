@@ -66,11 +66,11 @@ public class zako5_cyllinder : MonoBehaviour {
 	}
 	
 	void Update () {
-		zako1move();
+		zako5move();
 		partsmove();
 	}
 	
-	void zako1move()
+	void zako5move()
 	{
 		
 		Vector3 pos=transform.position;
