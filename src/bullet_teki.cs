@@ -37,7 +37,6 @@ public class bullet_teki : MonoBehaviour {
 			// ignored.
 			if(aite.transform.position.y<globalgod.haba.y-0.3)
 			{
-				bullet_hero bikohero= aite.gameObject.GetComponent<bullet_hero>();
 				Vector3 pos = transform.position;
 				Quaternion rot = Quaternion.identity;
 				// The effect prefab needs an effects component.

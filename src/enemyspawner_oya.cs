@@ -28,7 +28,7 @@ public class enemyspawner_oya : MonoBehaviour {
 		// The time left is scaled by rank. For example, 3 s left at rank 50 gives 3 × (1000 + 500)
 		// = 4500.
 		if(targettime >=0 && kazu == 0){
-			inittime = Mathf.Abs(targettime * (1000 + 1000*globalgod.rank * 0.01f));;
+			inittime = Mathf.Abs(targettime * (1000 + 1000*globalgod.rank * 0.01f));
 
 			// The cast happens before the division, so this rounds down to a multiple of 10. For
 			// example, 2345 becomes 2340.

@@ -248,8 +248,7 @@ public class teki_kihon : MonoBehaviour {
 	}
 
 	public float zkakudohero () {
-		float retu = zkakudo(transform.position,target[0].transform.position);
-		return retu;
+		return zkakudo(transform.position,target[0].transform.position);
 	}
 
 	void damagetenmetsu () {
@@ -272,8 +271,7 @@ public class teki_kihon : MonoBehaviour {
 			if(tensa <0){
 				for(int i=0;i<10;i++){
 					if(flash_spr[i] != null){
-					Color dcol = Color.black;
-					flash_spr[i].material.SetColor("_Emission",dcol);
+					flash_spr[i].material.SetColor("_Emission",Color.black);
 					}
 				}
 			}
@@ -282,8 +280,7 @@ public class teki_kihon : MonoBehaviour {
 		}else{
 			for(int i=0;i<10;i++){
 			if(flash_spr[i] != null){
-				Color deff = Color.black;
-				flash_spr[i].material.SetColor("_Emission",deff);
+				flash_spr[i].material.SetColor("_Emission",Color.black);
 				}
 			}
 			// Clearing both values restarts each flash at the same phase.

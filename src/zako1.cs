@@ -206,15 +206,12 @@ public class zako1 : MonoBehaviour {
 		}
 
 		if(cmp.type == 104){
-		float spd2 = spd;
 		if(pos.z > 0){
-			spd2 = 0;
 			pos.z -= 20 * Time.deltaTime;
 		}
 
 		// After 4 s, type 104 pulls back out of the plane along -z.
 		if(grd>4){
-			spd2 = 0;
 			pos.z -= 20 * Time.deltaTime;
 		}
 		}

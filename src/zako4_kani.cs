@@ -103,9 +103,7 @@ public class zako4_kani : MonoBehaviour {
 
 
 		if(cmp.type == 0){
-			float spd2 = spd;
 			if(grd>4){
-				spd2 = 0;
 				pos.z -= 20 * Time.deltaTime;
 			}
 		}
